@@ -26,6 +26,7 @@ public class CaractherDeg : MonoBehaviour {
 		settingMenu.SetActive(false);
 		storeMenu.SetActive(false);
 		quitGame.SetActive (false);
+		GameBillingManagerExample.init();
 		
 		// GetFloat returns 0 when "Golds" has never been saved; writing the value back makes sure
 		// the key exists from then on.

@@ -103,7 +103,7 @@ public class PlayerMovement : MonoBehaviour {
 		canEkleSayi = PlayerPrefs.GetInt("CanSayisi");
 		canEkleText.text = "" + canEkleSayi;
 
-		reklamiKapat = PlayerPrefs.GetInt ("ReklamKapat");
+		reklamiKapat = (int) PlayerPrefs.GetFloat ("ReklamKapat");
 		
 		gameOver.SetActive(false);
 		pauseMenu.SetActive (false);
