@@ -303,9 +303,12 @@ namespace UnityEngine
             store = null;
         }
 
+        // The shop saves its gold every frame: the file is written only when a key's value or type changes.
         static void Set(string key, object value)
         {
-            Store[key] = value;
+            if (Store.TryGetValue(key, out object saved) && saved.Equals(value))
+                return;
+            store[key] = value;
             File.WriteAllLines(path, store.Select(p => string.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}",
                 p.Value is int ? "int" : p.Value is float ? "float" : "string", p.Key, p.Value)));
         }
