@@ -39,7 +39,8 @@ public class CaractherDeg : MonoBehaviour {
 		dilKayit = PlayerPrefs.GetString ("DilKayit");
 		
 		// If "DilKayit" is missing or holds any other code, no branch runs and every flag keeps
-		// the enabled state it had in the scene.
+		// the enabled state it had in the scene. Each branch sets dilSayi to its code's place, so
+		// that DilDegis moves on from the saved language.
 		if(dilKayit == "eng"){
 			
 			dilResmi[0].enabled = true;
@@ -54,6 +55,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "sp"){
 			
+			dilSayi = 1;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = true;
 			dilResmi[2].enabled = false;
@@ -66,6 +68,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "de"){
 			
+			dilSayi = 2;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = true;
@@ -78,6 +81,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "fr"){
 			
+			dilSayi = 3;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -90,6 +94,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "it"){
 			
+			dilSayi = 4;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -102,6 +107,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "pr"){
 			
+			dilSayi = 5;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -114,6 +120,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "tr"){
 			
+			dilSayi = 6;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -126,6 +133,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "mx"){
 			
+			dilSayi = 7;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -138,6 +146,7 @@ public class CaractherDeg : MonoBehaviour {
 		}
 		else if(dilKayit == "arg"){
 			
+			dilSayi = 8;
 			dilResmi[0].enabled = false;
 			dilResmi[1].enabled = false;
 			dilResmi[2].enabled = false;
@@ -153,8 +162,9 @@ public class CaractherDeg : MonoBehaviour {
 	void Update () {
 	
 		// Checked in order: while the main panel is active, Escape opens the quit panel on top of
-		// it, so the main branch wins over the quit panel's Resume.
-		if(Input.GetKey(KeyCode.Escape)){
+		// it, so the main branch wins over the quit panel's Resume. Only the frame the key goes
+		// down counts, so a press held over several frames acts once.
+		if(Input.GetKeyDown(KeyCode.Escape)){
 		
 			if(mainMenu.activeSelf){
 				QuitGameMenuAktif();
@@ -215,9 +225,8 @@ public class CaractherDeg : MonoBehaviour {
 	/// </summary>
 	public void DilDegis() {
 		
-		// dilSayi starts at 0 on every scene load and is not set from the saved code, so the first
-		// press always moves to index 1 ("sp"), the second to "de", and so on; the ninth press
-		// gives 9 % 9 = 0, back to "eng".
+		// dilSayi starts at the saved code's place (0 when none is saved), so a press moves to the
+		// language after it; after "arg" (8) comes 9 % 9 = 0, back to "eng".
 		dilSayi++;
 		if (dilSayi%9 == 0) {
 			dilKayit = "eng";

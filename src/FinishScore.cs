@@ -10,8 +10,8 @@ public class FinishScore : MonoBehaviour {
                                      
         private float altin;
         /// <summary>
-        /// These three values are doubled in place when their star is won, but gold for level1 is
-        /// summed before that, so the doubling never reaches the gold total.
+        /// These three values are doubled in place when their star is won, and gold for level1 is
+        /// summed after that, so the doubling reaches the gold total.
         /// </summary>
         private float zombieScore;                  //Altın hesaplanması için skorlarımızı tuttuğumuz yer.
         private float timerScore;
@@ -61,8 +61,7 @@ public class FinishScore : MonoBehaviour {
 
     /// <summary>
     /// Only the first of these flags that is true is used, checked in the order level1, level2,
-    /// level3. If none is set, gold stays 0 but the star count of 0 is still saved over any earlier
-    /// value.
+    /// level3. If none is set, gold stays 0 and no star is won.
     /// </summary>
     public bool level1;          //Levelleri bulabilmek için Bool değişkenlrimiz.
     public bool level2;
@@ -95,14 +94,14 @@ public class FinishScore : MonoBehaviour {
             zombieScoreText.text = "" + (int)(Mathf.Round(zombieScore));              //Ekranda gösterdimiz kısım.
 
             
-            // Level1 gold is the raw sum taken before any star doubling. For example, 40 + 80 + 60
-            // gives 180 gold.
-            altin = timerScore + healtScore + zombieScore;     //Altın Miktarı hesaplanması.
+            // From here timerScore is the time score shown, 150 minus the elapsed time, so a
+            // quicker finish scores more.
+            timerScore = 150 - timerScore;
                 
 
-            // A lower elapsed time is better here, so the time star needs a timer at or under
-            // timerGorev.
-            if (timerScore <= (timerGorev))
+            // A lower elapsed time is better here, so the time star needs an elapsed time (150
+            // minus the time score) at or under timerGorev.
+            if (timerScore >= (150 - timerGorev))
                 {
                     yildiz[0].SetActive(true);
                     carpi2[0].SetActive(true);
@@ -128,6 +127,11 @@ public class FinishScore : MonoBehaviour {
                     zombieScore = zombieScore * 2;
                     y3 = 1;
                 }
+
+            // Level1 gold is the sum of the three scores after their stars doubled them. For
+            // example, a time score of 110, 80 health and 60 kill score with only the time star
+            // give 220 + 80 + 60 = 360 gold.
+            altin = timerScore + healtScore + zombieScore;     //Altın Miktarı hesaplanması.
 
             if (dilKayit == "eng")
                 {
@@ -242,8 +246,11 @@ public class FinishScore : MonoBehaviour {
                 timerScore = 150 - timerScore + (10);
                 y1 = 1;
             }
-            // If the time falls outside every band, timerScore is still the raw elapsed time, and
-            // that becomes the gold.
+            else
+            {
+                // Outside every band the gold is the time score shown, 150 minus the time.
+                timerScore = 150 - timerScore;
+            }
             altin = timerScore;
 
             if (dilKayit == "eng")
@@ -438,9 +445,11 @@ public class FinishScore : MonoBehaviour {
 
             y = y1 + y2 + y3;         //Yıldızları toplayıp bir int değişkenine vere
        
-            // This overwrites the stars saved for this scene, even when the new count is lower
-            // than before.
-            PlayerPrefs.SetInt("YildizSay"+levelKac.ToString(), y);  //Kazandığımız yıldızları kayıt etme.
+            // The stars saved for this scene are the best count: a lower one does not overwrite it.
+            if (y > PlayerPrefs.GetInt("YildizSay"+levelKac.ToString()))
+            {
+                PlayerPrefs.SetInt("YildizSay"+levelKac.ToString(), y);  //Kazandığımız yıldızları kayıt etme.
+            }
         
         // Reads the saved total and adds this level's gold to it. Because every visit to Start
         // adds again, reloading this scene with the same statics adds the same gold a second time.

@@ -25,6 +25,7 @@ public class PlayerMovement : MonoBehaviour {
 
 
 	bool damaged;
+	bool oldu;
 	Color flashColour = new Color (1f, 0f, 0f, 0.1f);
 
 	public Transform hedefBak;
@@ -202,8 +203,9 @@ public class PlayerMovement : MonoBehaviour {
 
 		timer += 1 * Time.deltaTime;
 
-		// If the player is dead...
-		if (isDead) {
+		// If the player has just died (once: isDead stays true on the following frames)...
+		if (isDead && !oldu) {
+			oldu = true;
 
 			GetComponent<AudioSource>().PlayOneShot(deathSound);
 

@@ -18,6 +18,7 @@ namespace UnityEngine
         public static bool quit;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         internal static AsyncOperation loading;
@@ -31,6 +32,7 @@ namespace UnityEngine
         {
             scenes.Clear();
             Load(-1);
+            keysBefore.Clear();
             loaded = -1;
             quit = false;
             Time.time = 0;
@@ -98,6 +100,8 @@ namespace UnityEngine
             foreach (var coroutine in coroutines.ToList())
                 if (!Alive(coroutine.owner) || !coroutine.routine.MoveNext())
                     coroutines.Remove(coroutine);
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
             keys.Clear();
             if (ready)
             {

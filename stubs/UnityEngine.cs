@@ -253,6 +253,9 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
+
+        // Only the frame the key goes down: held now and not the frame before.
+        public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key);
     }
 
     public static class Debug

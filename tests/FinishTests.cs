@@ -21,13 +21,15 @@ public class FinishTests
         ScoreManager.score = score;
         play.Do("touch Player FinishMenu");
         float time = PlayerMovement.timerFinish, health = 100 - 25 * hands;
+        float gold = (150 - time) * 2 + health * (healthStar ? 2 : 1) + score * (killStar ? 2 : 1);
 
         Assert.Equal(new[] { true, healthStar, killStar }, Shown(play, "Star1", "Star2", "Star3"));
         Assert.Equal(new[] { true, healthStar, killStar }, Shown(play, "X2_1", "X2_2", "X2_3"));
         Assert.Equal(new[] { "" + (int)Math.Round(150 - time), "" + health, "" + score },
             new[] { play.Text("TimeScore"), play.Text("HealthScore"), play.Text("KillScore") });
-        Assert.Equal(time + health + score, PlayerPrefs.GetFloat("Golds"), 3);
-        Assert.Equal("" + Math.Round(time + health + score), play.Text("GoldScore"));
+        Assert.Equal(gold, PlayerPrefs.GetFloat("Golds"), 3);
+        Assert.Equal("" + Math.Round(gold), play.Text("GoldScore"));
+        Assert.Equal(healthStar ? 3 : 1, PlayerPrefs.GetInt("YildizSay2"));
         Assert.Equal(new[] { "Time Score ", "Health Score ", "kill Score " }, new[] { play.Text("TimeLabel"), play.Text("HealthLabel"), play.Text("KillLabel") });
         Assert.Equal(new[] { "Survive longer than 30 seconds", "FINISH WITH MORE THAN % 75 health", "KILL OVER 1 ZOMBOIS" },
             new[] { play.Text("Goal1"), play.Text("Goal2"), play.Text("Goal3") });
@@ -47,7 +49,7 @@ public class FinishTests
 
         Assert.Equal(stars, Shown(play, "Star1", "Star2", "Star3").Count(s => s));
         Assert.Equal(stars == 3, play.Active("X2_2"));
-        Assert.Equal(new[] { (150 - time) * 2, 150 - time + 20, 150 - time + 10, time }[3 - stars], PlayerPrefs.GetFloat("Golds"), 3);
+        Assert.Equal(new[] { (150 - time) * 2, 150 - time + 20, 150 - time + 10, 150 - time }[3 - stars], PlayerPrefs.GetFloat("Golds"), 3);
         Assert.Equal("" + (int)Math.Round(150 - time), play.Text("HealthScore"));
         Assert.Equal("Time Score ", play.Text("HealthLabel"));
         Assert.Equal("Survive longer than 10 seconds", play.Text("Goal2"));
@@ -77,8 +79,8 @@ public class FinishTests
         Play play = new Play(2, 1, new object[] { "DilKayit", "tr", "Golds", 1000f, "YildizSay2", 3 });
         play.Do("touch Player FinishMenu");
 
-        Assert.Equal(2, PlayerPrefs.GetInt("YildizSay2"));
-        Assert.Equal(1000 + PlayerMovement.timerFinish + 100, PlayerPrefs.GetFloat("Golds"), 3);
+        Assert.Equal(3, PlayerPrefs.GetInt("YildizSay2"));
+        Assert.Equal(1000 + (150 - PlayerMovement.timerFinish) * 2 + 200, PlayerPrefs.GetFloat("Golds"), 3);
         Assert.Equal(new[] { "ileri", "Tekrarla", "Sure Puani ", "Hedef 1 zombi oldurme." },
             new[] { play.Text("NextLabel"), play.Text("RestartLabel"), play.Text("TimeLabel"), play.Text("Goal3") });
 

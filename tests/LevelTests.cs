@@ -175,13 +175,14 @@ public class LevelTests
 
     static void AssertLost(Play play)
     {
-        Assert.True(play.Count("sound: death") > 0);
+        Assert.Equal(1, play.Count("sound: death"));
         Assert.Equal("Death", play.Get<Animator>("Player").state);
         play.Do("frames 10");
         Assert.False(play.Active("GameOver"));
         play.Do("frames 6");
         Assert.True(play.Active("GameOver"));
         Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(1, play.Count("sound: death"));
     }
 
     [Theory]

@@ -36,15 +36,15 @@ public class MainMenuTests
 
         play.Do("click CaractherDeg SettingMenuAktif");
         Assert.True(play.Active("SettingsPanel") && !play.Active("MainPanel"));
-        play.Do("key Escape");
-        Assert.True(play.Active("MainPanel") && !play.Active("SettingsPanel"));
+        play.Do("key Escape", "key Escape");
+        Assert.True(play.Active("MainPanel") && !play.Active("SettingsPanel") && !play.Active("QuitPanel"));
         play.Do("click CaractherDeg StoreMenuAktif");
         Assert.True(play.Active("StorePanel") && !play.Active("MainPanel"));
         play.Do("click CaractherDeg StoreMenuKapali");
         Assert.True(play.Active("MainPanel") && !play.Active("StorePanel"));
         play.Do("click CaractherDeg StoreMenuAktif", "key Escape");
         Assert.True(play.Active("MainPanel") && !play.Active("StorePanel"));
-        play.Do("key Escape");
+        play.Do("frames 1", "key Escape");
         Assert.True(play.Active("QuitPanel") && play.Active("MainPanel"));
         play.Do("click CaractherDeg Resume");
         Assert.False(play.Active("QuitPanel"));
@@ -60,7 +60,7 @@ public class MainMenuTests
         for (int press = 1; press <= 9; press++)
         {
             play.Do("click CaractherDeg DilDegis");
-            string dil = Scenes.diller[press % 9];
+            string dil = Scenes.diller[(6 + press) % 9];
             Assert.Equal(dil, PlayerPrefs.GetString("DilKayit"));
             Assert.Equal(Scenes.diller.Select(d => d == dil).ToArray(), Flags(play));
         }
