@@ -6,18 +6,18 @@ using UnityEngine;
 public class BombShow : MonoBehaviour {
 
     public GameObject[] bombShow;
-    int gunSelect;
+    int bombSelect;
 
 
 	void Update ()
     {
         // Read every frame, so the icon follows any change to the selection while playing.
-        gunSelect = GunSeleclt.bombaNumarasi;
+        bombSelect = GunSeleclt.bombaNumarasi;
        
      
 
         // An index outside 0 to 3 matches no case and leaves the icons as they were.
-        switch (gunSelect)
+        switch (bombSelect)
         {
             case 0:
                 bombShow[0].SetActive(true);
