@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Runtime.CompilerServices;
 
 
 public class PlayerMovement : MonoBehaviour {
@@ -42,7 +41,6 @@ public class PlayerMovement : MonoBehaviour {
 
 
 	private int levelSayisi;
-	private int aLevel;
 
 	private int canEkleSayi;
 	private int reklamiKapat;
@@ -222,11 +220,10 @@ public class PlayerMovement : MonoBehaviour {
 			// The saved record is the next level number and is written only when higher. Finishing
 			// level 2 stores 3.
 			levelSayisi = MenuSelection.gidecegilevel+1;
-			aLevel = levelSayisi;
 
-			if(aLevel > PlayerPrefs.GetInt ("LevelKayit"))
+			if(levelSayisi > PlayerPrefs.GetInt ("LevelKayit"))
 			{
-				PlayerPrefs.SetInt ("LevelKayit", aLevel);
+				PlayerPrefs.SetInt ("LevelKayit", levelSayisi);
 			}
 		}
 	}
