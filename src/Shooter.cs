@@ -64,7 +64,7 @@ public class Shooter : MonoBehaviour
       
 
         mermiButtonText.text = "" + mermiEkleSayi;
-        bulletText.text = "" + bulletSayi; ;
+        bulletText.text = "" + bulletSayi;
         bombaText.text = "" + bombaSayisi[bombSelect];
 
         if (mermiEkleSayi > 0)
