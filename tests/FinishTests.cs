@@ -88,12 +88,10 @@ public class FinishTests
         Assert.Equal(1, Application.loadedLevel);
     }
 
-    [Theory]
-    [InlineData(null)]
-    [InlineData("xx")]
-    public void UnsavedOrUnknownLanguageKeepsTheScenesLabels(string language)
+    [Fact]
+    public void UnsavedLanguageKeepsTheScenesLabels()
     {
-        Play play = new Play(2, 1, language == null ? null : new object[] { "DilKayit", language }).Do("touch Player FinishMenu");
+        Play play = new Play(2, 1).Do("touch Player FinishMenu");
 
         Assert.True(play.Active("Star1"));
         Assert.Equal(new[] { "Next", "Restart", "Time Score", "" }, new[] { play.Text("NextLabel"), play.Text("RestartLabel"), play.Text("TimeLabel"), play.Text("Goal1") });

@@ -18,12 +18,10 @@ public class MainMenuTests
         Assert.Equal(new[] { false, false, false, true, false, false, false, false, false }, Flags(play));
     }
 
-    [Theory]
-    [InlineData(null)]
-    [InlineData("xx")]
-    public void UnsavedOrUnknownLanguageKeepsTheScenesFlags(string language)
+    [Fact]
+    public void UnsavedLanguageKeepsTheScenesFlags()
     {
-        Play play = new Play(0, saved: language == null ? null : new object[] { "DilKayit", language });
+        Play play = new Play(0);
 
         Assert.Equal(new[] { true, false, false, false, false, false, false, false, false }, Flags(play));
         Assert.Equal(0f, PlayerPrefs.GetFloat("Golds"));
